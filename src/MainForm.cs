@@ -290,7 +290,7 @@ namespace PC_TaldelioInstaller
                 string workingDir = Path.GetDirectoryName(pathDirectory);
                 Process.Start(new ProcessStartInfo
                 {
-                    FileName = fileName,
+                    FileName = pathDirectory + exeFile,
                     WorkingDirectory = workingDir,
                     UseShellExecute = true
                 });

@@ -42,7 +42,7 @@ namespace PC_TaldelioInstaller.Model
             string[] possibleNames = new string[]
             {
                 "PC_TaldelioInstaller.Software." + outputName,
-                "PC_TaldelioInstaller.Software.PC_Taldelio_EO.exe",
+                "PC_TaldelioInstaller.Software.PC-Taldelio-EO.exe",
                 "PC_TaldelioInstaller.Software.PC_Taldelio.exe",
                 "PC_TaldelioInstaller.Software.PC_Premier.exe"
             };

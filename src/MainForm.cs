@@ -70,6 +70,8 @@ namespace PC_TaldelioInstaller
             circularProgressBar.Value = 0;
             buttonInstallPCTaldelio.Text = buttonName;
             Activated += LaunchInstallation;
+            // Also deletes the extracted files when the form closes after a failed install.
+            FormClosed += (s, args) => resourceExtractor.Cleanup();
         }
 
         /// <summary>
@@ -287,7 +289,7 @@ namespace PC_TaldelioInstaller
 
             try
             {
-                string workingDir = Path.GetDirectoryName(pathDirectory);
+                string workingDir = pathDirectory;
                 Process.Start(new ProcessStartInfo
                 {
                     FileName = pathDirectory + exeFile,
@@ -361,9 +363,9 @@ namespace PC_TaldelioInstaller
             Thread checkUninstallError = new Thread(CheckUninstallError);
 
             // Only MSI uninstall strings are run. The text from the first "{" on is passed to /x
-            // with /Qn, so no UI is shown. Any other uninstall string marks the removal as failed
-            // without running anything.
-            if (uninstallCommand.Contains("MsiExec.exe /"))
+            // with /Qn, so no UI is shown. Any other uninstall string, or none, marks the removal as
+            // failed without running anything.
+            if (uninstallCommand != null && uninstallCommand.Contains("MsiExec.exe /"))
             {
                 Process p = new Process();
 

@@ -1,6 +1,6 @@
 // Stand-in for the installed PC-Taldelio-EO V2.01.26 program, carried by the setup stand-in
-// (Setup.cs) as its payload. It says that it runs, on standard output and in a log beside itself
-// in its install folder (under Mono its own location reads wrong when started by a Windows path).
+// (Setup.cs) as its payload. It says that it runs, on standard output and in a log in its working
+// folder, which the installer sets to the install folder.
 using System;
 using System.IO;
 
@@ -10,7 +10,6 @@ static class InstalledProgram
     {
         string line = "PC-Taldelio-EO V2.01.26 is running";
         Console.WriteLine(line);
-        File.AppendAllText(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
-            "\\Taldelio-EO\\PC-Taldelio-EO V2.01.26\\PC-Taldelio-EO.log", line + Environment.NewLine);
+        File.AppendAllText("PC-Taldelio-EO.log", line + Environment.NewLine);
     }
 }

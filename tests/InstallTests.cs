@@ -83,14 +83,18 @@ public class InstallTests
     }
 
     [Fact]
-    public void ExtractorWritesTheFallbackSetupUnderThePremierNameAndCleansUp()
+    public void ExtractorWritesOnlyTheRequestedProductsSetupAndCleansUp()
     {
         var extractor = new EmbeddedResourceExtractor();
 
-        string path = extractor.ExtractPCBeamageInstaller(true);
+        string path = extractor.ExtractPCBeamageInstaller(false);
 
-        Assert.Equal(Path.Combine(ExtractFolder, "Installers", "PC-Premier.exe"), path);
+        Assert.Equal(Path.Combine(ExtractFolder, "Installers", "PC-Taldelio-EO.exe"), path);
         Assert.Equal(File.ReadAllBytes(RepoPath("src/Software/PC-Taldelio-EO.exe")), File.ReadAllBytes(path));
+        // Only the PC-Taldelio-EO setup is embedded: PC-Premier's names are tried, and none other.
+        var error = Assert.Throws<FileNotFoundException>(() => extractor.ExtractPCBeamageInstaller(true));
+        Assert.Equal("Embedded resource not found. Tried: PC_TaldelioInstaller.Software.PC-Premier.exe, " +
+            "PC_TaldelioInstaller.Software.PC_Premier.exe", error.Message);
         extractor.Cleanup();
         Assert.False(Directory.Exists(ExtractFolder));
     }

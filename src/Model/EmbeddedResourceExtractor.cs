@@ -42,12 +42,14 @@ namespace PC_TaldelioInstaller.Model
             string[] possibleNames = new string[]
             {
                 "PC_TaldelioInstaller.Software." + outputName,
-                "PC_TaldelioInstaller.Software.PC-Taldelio-EO.exe",
+                "PC_TaldelioInstaller.Software.PC_Taldelio_EO.exe",
                 "PC_TaldelioInstaller.Software.PC_Taldelio.exe",
                 "PC_TaldelioInstaller.Software.PC_Premier.exe"
             };
 
-            // The file is always written as outputName, whichever resource name matched.
+            // Only the requested product's names are tried, so the other product's setup is never
+            // written under this name. The file is always written as outputName.
+            possibleNames = Array.FindAll(possibleNames, name => name.Contains("Premier") == isRalvalinInstaller);
             return ExtractResource(possibleNames, installerDir, outputName);
         }
 
@@ -103,6 +105,7 @@ namespace PC_TaldelioInstaller.Model
             }
             catch (Exception ex)
             {
+                resourceStream.Dispose();
                 System.Diagnostics.Debug.WriteLine(
                     "ERROR extracting: " + ex.Message);
                 return null;

@@ -289,11 +289,10 @@ namespace PC_TaldelioInstaller
 
             try
             {
-                string workingDir = pathDirectory;
                 Process.Start(new ProcessStartInfo
                 {
                     FileName = pathDirectory + exeFile,
-                    WorkingDirectory = workingDir,
+                    WorkingDirectory = pathDirectory,
                     UseShellExecute = true
                 });
             }

@@ -71,7 +71,7 @@ namespace PC_TaldelioInstaller
             this.buttonInstallPCTaldelio.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.toolTip.SetToolTip(this.buttonInstallPCTaldelio, "Install PC-Taldelio-EO software");
             this.buttonInstallPCTaldelio.UseVisualStyleBackColor = true;
-            this.buttonInstallPCTaldelio.Click += new System.EventHandler(this.ButtonInstallPC_Gentetc_Click);
+            this.buttonInstallPCTaldelio.Click += new System.EventHandler(this.ButtonInstallPCTaldelio_Click);
             this.buttonInstallPCTaldelio.MouseLeave += new System.EventHandler(this.ButtonInstallPCTaldelio_MouseLeave);
             this.buttonInstallPCTaldelio.MouseHover += new System.EventHandler(this.ButtonInstallPCTaldelio_MouseHover);
             // 

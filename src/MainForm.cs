@@ -82,7 +82,7 @@ namespace PC_TaldelioInstaller
         private void LaunchInstallation(object sender, EventArgs e)
         {
             Activated -= LaunchInstallation;
-            ButtonInstallPC_Gentetc_Click(sender, e);
+            ButtonInstallPCTaldelio_Click(sender, e);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace PC_TaldelioInstaller
             Close();
         }
 
-        private void ButtonInstallPC_Gentetc_Click(object sender, EventArgs e)
+        private void ButtonInstallPCTaldelio_Click(object sender, EventArgs e)
         {
             Debug.WriteLine("=== Extracting PC-Beamage installer ===");
 

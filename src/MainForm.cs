@@ -171,7 +171,7 @@ namespace PC_TaldelioInstaller
 
             if (IsSoftwareInstalled(softwareName))
             {
-                UnistallSoftware(softwareName);
+                UninstallSoftware(softwareName);
 
                 // Continues from where the uninstall bar stopped, for example 31, up to 50.
                 for (int x = lastValueProgBar; x < 51; x++)
@@ -355,7 +355,7 @@ namespace PC_TaldelioInstaller
             return isInstalled;
         }
 
-        private void UnistallProcess(string uninstallCommand)
+        private void UninstallProcess(string uninstallCommand)
         {
             isUninstallationFail = false;
 
@@ -409,7 +409,7 @@ namespace PC_TaldelioInstaller
             }
 
         }
-        private void UnistallSoftware(string softwareName)
+        private void UninstallSoftware(string softwareName)
         {
             string keyName = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
 
@@ -430,7 +430,7 @@ namespace PC_TaldelioInstaller
                         UpdateProgressBar(Convert.ToInt32(((double)count / (double)countSub) * 30) + 1);
                         if (sk.GetValue("DisplayName") != null && sk.GetValue("DisplayName").ToString().Contains(softwareName))
                         {
-                            UnistallProcess((string)sk.GetValue("UninstallString"));
+                            UninstallProcess((string)sk.GetValue("UninstallString"));
                         }
                     }
                 }

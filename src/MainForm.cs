@@ -90,13 +90,13 @@ namespace PC_TaldelioInstaller
         /// </summary>
         private string ExtractPCTaldelioInstaller()
         {
-            Debug.WriteLine("=== Extracting PC-Beamage installer ===");
+            Debug.WriteLine("=== Extracting PC-Taldelio-EO installer ===");
 
-            string extractedPath = resourceExtractor.ExtractPCBeamageInstaller(IsRalvalinInstaller());
+            string extractedPath = resourceExtractor.ExtractPCTaldelioInstaller(IsRalvalinInstaller());
 
             if (string.IsNullOrEmpty(extractedPath))
             {
-                Debug.WriteLine("ERROR: Failed to extract PC-Beamage installer");
+                Debug.WriteLine("ERROR: Failed to extract PC-Taldelio-EO installer");
                 return null;
             }
 
@@ -151,7 +151,7 @@ namespace PC_TaldelioInstaller
 
         private void ButtonInstallPCTaldelio_Click(object sender, EventArgs e)
         {
-            Debug.WriteLine("=== Extracting PC-Beamage installer ===");
+            Debug.WriteLine("=== Extracting PC-Taldelio-EO installer ===");
 
             string embeddedInstallerPath = ExtractPCTaldelioInstaller();
 
@@ -298,7 +298,7 @@ namespace PC_TaldelioInstaller
             }
             catch (Exception ex)
             {
-                Debug.WriteLine("ERROR starting PC-Beamage: " + ex.Message);
+                Debug.WriteLine("ERROR starting PC-Taldelio-EO: " + ex.Message);
             }
 
             resourceExtractor.Cleanup();

@@ -87,12 +87,12 @@ public class InstallTests
     {
         var extractor = new EmbeddedResourceExtractor();
 
-        string path = extractor.ExtractPCBeamageInstaller(false);
+        string path = extractor.ExtractPCTaldelioInstaller(false);
 
         Assert.Equal(Path.Combine(ExtractFolder, "Installers", "PC-Taldelio-EO.exe"), path);
         Assert.Equal(File.ReadAllBytes(RepoPath("src/Software/PC-Taldelio-EO.exe")), File.ReadAllBytes(path));
         // Only the PC-Taldelio-EO setup is embedded: PC-Premier's names are tried, and none other.
-        var error = Assert.Throws<FileNotFoundException>(() => extractor.ExtractPCBeamageInstaller(true));
+        var error = Assert.Throws<FileNotFoundException>(() => extractor.ExtractPCTaldelioInstaller(true));
         Assert.Equal("Embedded resource not found. Tried: PC_TaldelioInstaller.Software.PC-Premier.exe, " +
             "PC_TaldelioInstaller.Software.PC_Premier.exe", error.Message);
         extractor.Cleanup();

@@ -30,7 +30,7 @@ namespace PC_TaldelioInstaller.Model
         /// Extracts the appropriate PC-Taldelio-EO/PC-Premier installer to the local application data directory
         /// Tries multiple resource names for backward compatibility
         /// </summary>
-        public string ExtractPCBeamageInstaller(bool isRalvalinInstaller)
+        public string ExtractPCTaldelioInstaller(bool isRalvalinInstaller)
         {
             string installerDir = Path.Combine(baseDirectory, "Installers");
             // Directory.CreateDirectory also creates the missing base folder above this one.

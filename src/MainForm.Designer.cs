@@ -30,7 +30,7 @@ namespace PC_TaldelioInstaller
             this.buttonInstallPCTaldelio = new System.Windows.Forms.Button();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.labelInstallerName = new System.Windows.Forms.Label();
-            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.pictureIcon = new System.Windows.Forms.PictureBox();
             this.buttonMinimized = new System.Windows.Forms.Button();
             this.buttonClose = new System.Windows.Forms.Button();
             this.progressLabel = new System.Windows.Forms.Label();
@@ -38,7 +38,7 @@ namespace PC_TaldelioInstaller
             this.HeadPanel = new System.Windows.Forms.Panel();
             this.circularProgressBar = new CircularProgressBar();
             this.panelButtons.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).BeginInit();
             this.HeadPanel.SuspendLayout();
             this.SuspendLayout();
@@ -88,17 +88,17 @@ namespace PC_TaldelioInstaller
             this.labelInstallerName.Text = "PC-Taldelio-EO Installer";
             this.labelInstallerName.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
             // 
-            // pictureBox2
+            // pictureIcon
             // 
-            this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Left;
-            this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
-            this.pictureBox2.Location = new System.Drawing.Point(0, 0);
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new System.Drawing.Size(32, 37);
-            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.pictureBox2.TabIndex = 24;
-            this.pictureBox2.TabStop = false;
-            this.pictureBox2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
+            this.pictureIcon.Dock = System.Windows.Forms.DockStyle.Left;
+            this.pictureIcon.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+            this.pictureIcon.Location = new System.Drawing.Point(0, 0);
+            this.pictureIcon.Name = "pictureBox2";
+            this.pictureIcon.Size = new System.Drawing.Size(32, 37);
+            this.pictureIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureIcon.TabIndex = 24;
+            this.pictureIcon.TabStop = false;
+            this.pictureIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
             // 
             // buttonMinimized
             // 
@@ -155,7 +155,7 @@ namespace PC_TaldelioInstaller
             this.HeadPanel.BackColor = System.Drawing.Color.FromArgb(0, 172, 220);
             this.HeadPanel.Controls.Add(this.buttonClose);
             this.HeadPanel.Controls.Add(this.buttonMinimized);
-            this.HeadPanel.Controls.Add(this.pictureBox2);
+            this.HeadPanel.Controls.Add(this.pictureIcon);
             this.HeadPanel.Controls.Add(this.labelInstallerName);
             this.HeadPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.HeadPanel.Location = new System.Drawing.Point(0, 0);
@@ -210,7 +210,7 @@ namespace PC_TaldelioInstaller
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
             this.panelButtons.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).EndInit();
             this.HeadPanel.ResumeLayout(false);
             this.HeadPanel.PerformLayout();
@@ -225,7 +225,7 @@ namespace PC_TaldelioInstaller
         private System.Windows.Forms.Button buttonInstallPCTaldelio;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.Label labelInstallerName;
-        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.PictureBox pictureIcon;
         private System.Windows.Forms.Button buttonMinimized;
         private System.Windows.Forms.Button buttonClose;
         private System.Windows.Forms.PictureBox pictureLogo;

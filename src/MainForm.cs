@@ -398,8 +398,7 @@ namespace PC_TaldelioInstaller
 
         private void CheckUninstallError()
         {
-            Process[] processes = Process.GetProcesses();
-            foreach (Process process in processes)
+            foreach (Process process in Process.GetProcesses())
             {
                 if (process.ProcessName.Contains("msiexec"))
                 {
@@ -427,14 +426,14 @@ namespace PC_TaldelioInstaller
                         count++;
                         // Uninstall fills the range 1 to 31. Example: entry 7 of 20 gives 7/20*30
                         // = 10.5, which Convert rounds to even (10), plus 1 = 11.
-                        UpdateProgressBar(Convert.ToInt32(((double)count / (double)countSub) * 30) + 1);
+                        UpdateProgressBar(Convert.ToInt32(((double)count / countSub) * 30) + 1);
                         if (sk.GetValue("DisplayName") != null && sk.GetValue("DisplayName").ToString().Contains(softwareName))
                         {
                             UninstallProcess((string)sk.GetValue("UninstallString"));
                         }
                     }
                 }
-                lastValueProgBar = Convert.ToInt32(((double)count / (double)countSub) * 30) + 1;
+                lastValueProgBar = Convert.ToInt32(((double)count / countSub) * 30) + 1;
             }
         }
 

@@ -81,9 +81,8 @@ namespace PC_TaldelioInstaller.Model
             {
                 // No name matched, so this throws instead of returning null. Null is returned only
                 // when writing the file fails.
-                string availableResources = String.Join(", ", possibleNames);
                 throw new FileNotFoundException(
-                    "Embedded resource not found. Tried: " + availableResources);
+                    "Embedded resource not found. Tried: " + String.Join(", ", possibleNames));
             }
 
             string outputPath = Path.Combine(outputFolder, outputFileName);
